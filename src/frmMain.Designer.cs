@@ -1706,7 +1706,7 @@ namespace NanoCamReader
         }
         public void UpdateFormMethod(frmMain frm, FotoExpress dev)
         {
-            if (dev.FrameSize == NanoCamReader.FotoExpress.TFrameSize.SZ320x240)
+            if (dev.FrameSize == NanoCamReader.FotoExpress.TFrameSize.S320x240)
             {
                 rb320x240.Checked = true;
             }
@@ -1761,10 +1761,10 @@ namespace NanoCamReader
             trackBar3.Value = (int)dev.DelayAlert;
             trackBar4.Value = (int)(dev.CountPhotoAfterAlarm)+1;
             trackBar5.Value = (int)dev.LogRetentionTime;
-            if (dev.RecordingCycle != NanoCamReader.FotoExpress.TRecordingCycle.Off) cbRecordCikle.Checked = true; else cbRecordCikle.Checked = false;
-            if (dev.AlarmSoundOff == NanoCamReader.FotoExpress.TAlarmSoundOff.Off) cbSoundOff.Checked = false; else cbSoundOff.Checked = true;
-            if (dev.SavingBattery == NanoCamReader.FotoExpress.TSavingBattery.Off) cbEconomyBat.Checked = false; else cbEconomyBat.Checked = true;
-            if (dev.Mode == NanoCamReader.FotoExpress.TOperationMode.TrafficZone) cbMode.Checked = false; else cbMode.Checked = true;
+            if (dev.RecordingCycle != NanoCamReader.FotoExpress.TRecordingCycle.None) cbRecordCikle.Checked = true; else cbRecordCikle.Checked = false;
+            if (dev.AlarmSoundOff == NanoCamReader.FotoExpress.TAlarmSoundOff.None) cbSoundOff.Checked = false; else cbSoundOff.Checked = true;
+            if (dev.SavingBattery == NanoCamReader.FotoExpress.TSavingBattery.None) cbEconomyBat.Checked = false; else cbEconomyBat.Checked = true;
+            if (dev.Mode == NanoCamReader.FotoExpress.TMode.Normal) cbMode.Checked = false; else cbMode.Checked = true;
             switch (dev.UnitTestPeriod)
             {
                 case NanoCamReader.FotoExpress.TUnitTestPeriod.Off:

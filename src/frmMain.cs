@@ -31,9 +31,9 @@ namespace NanoCamReader
             // Optional images from the program folder replace the built-in ones only when present.
             // connect.png and device.png are loaded elsewhere without a check, so they must be
             // there.
-            if (File.Exists(Application.StartupPath + "\\titl.ico"))
+            if (File.Exists(Path.Combine(Application.StartupPath, "titl.ico")))
             {
-                Icon = new Icon(Application.StartupPath + "\\titl.ico");
+                Icon = new Icon(Path.Combine(Application.StartupPath, "titl.ico"));
             }
 
             Text += " (" + Application.ProductVersion + ")";
@@ -73,22 +73,22 @@ namespace NanoCamReader
             btnGetTime.Enabled = false;
             btnSetTime.Enabled = false;
             dgvRdevice.Visible = false;
-            if (File.Exists(Application.StartupPath + "\\disconnect.png"))
+            if (File.Exists(Path.Combine(Application.StartupPath, "disconnect.png")))
             {
-                pictureBox1.Image = Image.FromFile(Application.StartupPath + "\\disconnect.png");
+                pictureBox1.Image = Image.FromFile(Path.Combine(Application.StartupPath, "disconnect.png"));
             }
-            if (File.Exists(Application.StartupPath + "\\pl.png") && File.Exists(Application.StartupPath + "\\mn.png"))
+            if (File.Exists(Path.Combine(Application.StartupPath, "pl.png")) && File.Exists(Path.Combine(Application.StartupPath, "mn.png")))
             {
-                pltb1.Image = Image.FromFile(Application.StartupPath + "\\pl.png");
-                pltb2.Image = Image.FromFile(Application.StartupPath + "\\pl.png");
-                pltb3.Image = Image.FromFile(Application.StartupPath + "\\pl.png");
-                pltb4.Image = Image.FromFile(Application.StartupPath + "\\pl.png");
-                pltb5.Image = Image.FromFile(Application.StartupPath + "\\pl.png");
-                mntb1.Image = Image.FromFile(Application.StartupPath + "\\mn.png");
-                mntb2.Image = Image.FromFile(Application.StartupPath + "\\mn.png");
-                mntb3.Image = Image.FromFile(Application.StartupPath + "\\mn.png");
-                mntb4.Image = Image.FromFile(Application.StartupPath + "\\mn.png");
-                mntb5.Image = Image.FromFile(Application.StartupPath + "\\mn.png");
+                pltb1.Image = Image.FromFile(Path.Combine(Application.StartupPath, "pl.png"));
+                pltb2.Image = Image.FromFile(Path.Combine(Application.StartupPath, "pl.png"));
+                pltb3.Image = Image.FromFile(Path.Combine(Application.StartupPath, "pl.png"));
+                pltb4.Image = Image.FromFile(Path.Combine(Application.StartupPath, "pl.png"));
+                pltb5.Image = Image.FromFile(Path.Combine(Application.StartupPath, "pl.png"));
+                mntb1.Image = Image.FromFile(Path.Combine(Application.StartupPath, "mn.png"));
+                mntb2.Image = Image.FromFile(Path.Combine(Application.StartupPath, "mn.png"));
+                mntb3.Image = Image.FromFile(Path.Combine(Application.StartupPath, "mn.png"));
+                mntb4.Image = Image.FromFile(Path.Combine(Application.StartupPath, "mn.png"));
+                mntb5.Image = Image.FromFile(Path.Combine(Application.StartupPath, "mn.png"));
             }
             sslStatus.ToolTipText = "Статус подключения : Не подключен";
             // Image 0 is the disconnected icon and image 1 the connected one.
@@ -142,7 +142,7 @@ namespace NanoCamReader
             this.Invoke(new SetVisible(this.SetVisibleMethod), dgvRdevice, false);
             this.Invoke(new SetVisible(this.SetVisibleMethod), sslProgressBar, false);
             this.Invoke(new LoadPicture(this.LoadPictureMethod),pictureBox1,null);
-            pictureBox1.Image=Image.FromFile(Application.StartupPath + "\\disconnect.png");
+            pictureBox1.Image=Image.FromFile(Path.Combine(Application.StartupPath, "disconnect.png"));
             this.Invoke(new SetEnable(this.SetEnableMethod), toolStrip2, false);
             cntLogFiles = 0;
             lastFotoFromCamera = null;
@@ -161,7 +161,7 @@ namespace NanoCamReader
             this.Invoke(new SetEnable(this.SetEnableMethod), btnSetTime, true);
             this.Invoke(new SetVisible(this.SetVisibleMethod), dgvRdevice, true);
             this.Invoke(new SetVisible(this.SetVisibleMethod), sslProgressBar, true);
-            pictureBox1.Image = Image.FromFile(Application.StartupPath + "\\connect.png");
+            pictureBox1.Image = Image.FromFile(Path.Combine(Application.StartupPath, "connect.png"));
             this.Invoke(new SetEnable(this.SetEnableMethod), toolStrip2, false);
 
         }
@@ -428,8 +428,9 @@ namespace NanoCamReader
             }
             else if (curentDataGridView.Name == "dGVEvents")
             {
-                // Column 3 of the journal holds the photo file name.
-                fName = curentDataGridView.SelectedRows[0].Cells[3].Value.ToString();
+                // Column 3 of the journal holds the photo file name. Mono raises this while a row is
+                // added, before its values are set: a value not there yet reads as no name.
+                fName = Convert.ToString(curentDataGridView.SelectedRows[0].Cells[3].Value);
             }
             if (device.SdCard == null) return;
             if (fName != "")
@@ -447,13 +448,13 @@ namespace NanoCamReader
                 }
                 else
                 {
-                    pictureBox1.Image = Image.FromFile(Application.StartupPath + "\\device.png");
+                    pictureBox1.Image = Image.FromFile(Path.Combine(Application.StartupPath, "device.png"));
                     this.Invoke(new SetEnable(this.SetEnableMethod), toolStrip2, false);
                 }
             }
             else
             {
-                pictureBox1.Image = Image.FromFile(Application.StartupPath + "\\device.png");
+                pictureBox1.Image = Image.FromFile(Path.Combine(Application.StartupPath, "device.png"));
                 this.Invoke(new SetEnable(this.SetEnableMethod), toolStrip2, false);
             }
         }
@@ -809,13 +810,13 @@ namespace NanoCamReader
                 }
                 else
                 {
-                    pictureBox1.Image = Image.FromFile(Application.StartupPath + "\\device.png");
+                    pictureBox1.Image = Image.FromFile(Path.Combine(Application.StartupPath, "device.png"));
                     this.Invoke(new SetEnable(this.SetEnableMethod), toolStrip2, false);
                 }
             }
             else
             {
-                pictureBox1.Image = Image.FromFile(Application.StartupPath + "\\disconnect.png");
+                pictureBox1.Image = Image.FromFile(Path.Combine(Application.StartupPath, "disconnect.png"));
                 this.Invoke(new SetEnable(this.SetEnableMethod), toolStrip2, false);
             }
         }
@@ -845,11 +846,11 @@ namespace NanoCamReader
             }
             if (device.Connection)
             {
-                pictureBox1.Image = Image.FromFile(Application.StartupPath + "\\device.png");
+                pictureBox1.Image = Image.FromFile(Path.Combine(Application.StartupPath, "device.png"));
             }
             else
             {
-                pictureBox1.Image = Image.FromFile(Application.StartupPath + "\\disconnect.png");
+                pictureBox1.Image = Image.FromFile(Path.Combine(Application.StartupPath, "disconnect.png"));
             }
             this.Invoke(new SetEnable(this.SetEnableMethod), toolStrip2, false);
         }
