@@ -1442,7 +1442,7 @@ namespace NanoCamReader
                 b[0] = 0x01;
                 b[1] = (byte)(i + 1);
                 b[2] = (byte)(b[1] ^ 0xff);
-                Array.Copy(bmega32a1, i * 128, b, 3, 128);
+                Array.Copy(bmega32a1, i * 128, b, 3, Math.Min(128, bmega32a1.Length - i * 128));
                 AddCRC16(ref b);
                 lb.Add(b);
             }

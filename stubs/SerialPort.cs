@@ -97,6 +97,7 @@ namespace System.IO.Ports
                 lock (input)
                 {
                     input.Clear();
+                    arrived = false;
                     device = plugged[PortName];
                     IsOpen = true;
                     int own = ++generation;
@@ -119,6 +120,7 @@ namespace System.IO.Ports
                     IsOpen = false;
                     device = null;
                     input.Clear();
+                    arrived = false;
                     generation++;
                     Monitor.PulseAll(input);
                 }
@@ -192,6 +194,8 @@ namespace System.IO.Ports
                     if (own != generation)
                         return;
                     arrived = false;
+                    if (input.Count == 0)
+                        continue;
                 }
                 SerialDataReceivedEventHandler handler = DataReceived;
                 if (handler != null)
