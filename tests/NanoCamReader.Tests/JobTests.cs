@@ -155,6 +155,41 @@ namespace NanoCamReader.Tests
             Assert.Equal(1, PreviewPages());
         }
 
+        // The journal is read again only when the device is plugged in again.
+        private void Replug(int rows)
+        {
+            w.Device.Unplug();
+            Window.Until(() => !w.Driver.Connection, 10000);
+            w.Device.PlugIn(false);
+            w.Connected(rows);
+        }
+
+        [Fact]
+        public void LongJournalIsPrintedOnSeveralPages()
+        {
+            w.Connected();
+            string card = Temp("card");
+            Directory.CreateDirectory(card);
+            File.WriteAllLines(Path.Combine(card, "LOG00-00.TXT"), Enumerable.Range(1, 150)
+                .Select(i => "78563412;" + i + ";03.12.26 10:00:00;Постановка на охрану;1;90"), new UTF8Encoding(false));
+            Environment.SetEnvironmentVariable("DEVICE_STANDIN_SDCARD", card);
+            try
+            {
+                Replug(150);
+                Tab("tEvents");
+                Select(0);
+                w.Answering(new Action<Form>[] { f => f.Close() }, "PrintTSB_Click", null, EventArgs.Empty);
+                int pages = PreviewPages();
+                Assert.InRange(pages, 2, 4);
+                Assert.Equal(pages, PreviewPages());
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("DEVICE_STANDIN_SDCARD", null);
+                Replug(6);
+            }
+        }
+
         [Fact]
         public void Job07_PhotoIsSaved()
         {

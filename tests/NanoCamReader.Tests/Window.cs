@@ -20,7 +20,6 @@ namespace NanoCamReader.Tests
 
         public Window()
         {
-            Console.SetOut(new System.IO.StreamWriter("/tmp/app.log") { AutoFlush = true }); Console.SetError(Console.Out); AppDomain.CurrentDomain.UnhandledException += (s, e) => Console.WriteLine("UNHANDLED " + e.ExceptionObject);
             // frmMain loads its pictures from the program's folder, which under the test host is the
             // host's own folder (Mono takes it from the command line).
             foreach (string png in new[] { "connect.png", "device.png", "disconnect.png" })
