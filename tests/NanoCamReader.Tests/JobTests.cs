@@ -190,15 +190,20 @@ namespace NanoCamReader.Tests
             }
         }
 
-        [Fact]
-        public void Job07_PhotoIsSaved()
+        private void ShowPhoto(string file, Keys key)
         {
             w.Connected();
             Tab("tEvents");
-            int row = RowOf("IMG00002.JPG");
+            int row = RowOf(file);
             Select(row);
-            w.Run("dataGridView_KeyDown", Journal, new KeyEventArgs(Keys.Space));
+            w.Run("dataGridView_KeyDown", Journal, new KeyEventArgs(key));
             Window.Until(() => RowColour(row) == Color.PaleTurquoise);
+        }
+
+        [Fact]
+        public void Job07_PhotoIsSaved()
+        {
+            ShowPhoto("IMG00002.JPG", Keys.Space);
             string path = Temp("photo.jpg");
             w.Answering(new Action<Form>[] { Window.FileName(path, "Save"), Window.Press("OK") }, "SaveFtsb_Click", null, EventArgs.Empty);
             using (Image saved = Image.FromFile(path))
@@ -208,12 +213,7 @@ namespace NanoCamReader.Tests
         [Fact]
         public void Job08_PhotoIsPrintedFromTheJournalOrTheCamera()
         {
-            w.Connected();
-            Tab("tEvents");
-            int row = RowOf("IMG00003.JPG");
-            Select(row);
-            w.Run("dataGridView_KeyDown", Journal, new KeyEventArgs(Keys.Return));
-            Window.Until(() => RowColour(row) == Color.PaleTurquoise);
+            ShowPhoto("IMG00003.JPG", Keys.Return);
             w.Answering(new Action<Form>[] { f => f.Close() }, "PrintFtsb_Click", null, EventArgs.Empty);
             Assert.Equal("Photo", w.Get<object>("PrintMode").ToString());
             Assert.Equal(1, PreviewPages());
