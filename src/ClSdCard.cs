@@ -50,19 +50,20 @@ namespace NanoCamReader
         }
 
         //общий размер карты
-        public uint TotalBytes
+        public ulong TotalBytes
         {
             // Card size is bytes per sector times sectors per cluster times clusters. For example,
-            // 512 * 64 * 1000 = 32,768,000 bytes. The arithmetic is done in uint.
-            get { return ((uint)_bytesPerSector * (uint)_sectorPerCluster * _totalClasters); }
+            // 512 * 64 * 1000 = 32,768,000 bytes. The arithmetic is done in ulong, so cards over
+            // 4 GiB keep their size.
+            get { return ((ulong)_bytesPerSector * (ulong)_sectorPerCluster * _totalClasters); }
         }
 
         //свободный размер карты
-        public uint FreeBytes
+        public ulong FreeBytes
         {
             // Free space uses the same formula with the free cluster count, so it is never larger
             // than TotalBytes for the same card.
-            get { return ((uint)_bytesPerSector * (uint)_sectorPerCluster * _freeClasters); }
+            get { return ((ulong)_bytesPerSector * (ulong)_sectorPerCluster * _freeClasters); }
         }
 
         //спиок файлов

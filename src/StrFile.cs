@@ -60,8 +60,8 @@ namespace NanoCamReader
             // No commands are built for an empty file or an empty name, and the caller gets an
             // empty list.
             if (_size>0 && Name.Length>0){
-                // The index is a ushort, so this loop can address at most 65535 parts.
-                for (ushort i = 0; i < ArrParts.Length; i++)
+                // The part index sent is a ushort, so at most 65536 parts are asked for.
+                for (int i = 0; i < ArrParts.Length && i <= ushort.MaxValue; i++)
                 {
                         // The layout is 1 code byte, 1 name-length byte, the name, and 3 trailing
                         // bytes. For example, a 5-character name gives a 10-byte buffer.
@@ -75,7 +75,7 @@ namespace NanoCamReader
                         // The 2-byte part index goes at n+2 and n+3 in the machine's byte order,
                         // and the last byte stays zero. For a 5-character name, the index is at
                         // bytes 7 and 8.
-                        BitConverter.GetBytes(i).CopyTo(b, b.Length-3); 
+                        BitConverter.GetBytes((ushort)i).CopyTo(b, b.Length-3); 
                         arrCommandsDevice.Add(new CommandDevice(b));
                 }    
             }
