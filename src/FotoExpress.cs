@@ -634,7 +634,7 @@ namespace NanoCamReader
                         {
                             case TypeCommand.GetFotoWhisParametrs:
                                 _ms.Write(Buf, 0, Buf.Length);
-                                if (Buf.Length > 2 && Buf[Buf.Length - 2] == 0xff && Buf[Buf.Length - 1] == 0xd9)
+                                if (_ms.Length > 2 && _ms.GetBuffer()[_ms.Length - 2] == 0xff && _ms.GetBuffer()[_ms.Length - 1] == 0xd9)
                                 {
                                     if (FileReceived != null)
                                         FileReceived(this, _ms.ToArray(), "");// здесь происходит получение файла    jpg
@@ -645,7 +645,7 @@ namespace NanoCamReader
                                 break;
 
                             case TypeCommand.ResetForSetProg:
-                                if (Buf[0] == 0xE5)
+                                if (Buf.Length > 0 && Buf[0] == 0xE5)
                                 {
                                     _timeOut.Enabled = false;
                                     string s = BitConverter.ToString(Buf);
@@ -1136,6 +1136,7 @@ namespace NanoCamReader
 
         private void SetStatusSendedCommand(StatusCommand status)
         {
+            lock (_commandList)
             if (_commandList.Count > 0)
             {
                 if ((_commandList[0].Status == StatusCommand.Sended &&
@@ -1187,6 +1188,9 @@ namespace NanoCamReader
                 int hour = Convert.ToInt32(((bsd[2] >> 4) & 0x03).ToString()) * 10 + Convert.ToInt32((bsd[2] & 0x0f).ToString());
                 int min = Convert.ToInt32(((bsd[1] >> 4) & 0x07).ToString()) * 10 + Convert.ToInt32((bsd[1] & 0x0f).ToString());
                 int sec = Convert.ToInt32(((bsd[0] >> 4) & 0x07).ToString()) * 10 + Convert.ToInt32((bsd[0] & 0x0f).ToString());
+                // A clock that was never set reads day and month 0; such a date keeps the 1700 default.
+                if ((month > 0 && month < 13) && (day > 0 && day <= DateTime.DaysInMonth(year, month)) &&
+                    (hour < 24) && (min < 60) && (sec < 60))
                 dtRez = new DateTime(year, month, day, hour, min, sec);
             }
             return dtRez;

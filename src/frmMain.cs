@@ -557,7 +557,7 @@ namespace NanoCamReader
                 if (device.CountCommand == 0)
                 {
                     string t = "";
-                    if (dGVEvents.RowCount > 0)
+                    if (dGVEvents.SelectedRows.Count > 0)
                     {
                         // These colours come from RepaintLine, called by device_FileReceived. Any
                         // other colour leaves the text empty.
@@ -923,6 +923,7 @@ namespace NanoCamReader
                 byte rdc = ar[0];
                 if ((s != "Solo") || (rdc < 1) || (rdc > 10))
                 {
+                    fs.Close();
                     MessageBox.Show("Файл " + OFD.FileName + " не является файлом прошивки для устройства Photo Express Solo");
                     return;
                 }
@@ -977,6 +978,7 @@ namespace NanoCamReader
                 rsnp = System.BitConverter.ToUInt64(ar, 0);
                 device.bar3 = new byte[rsnp];
                 fs.Read(device.bar3, 0, (int)rsnp);
+                fs.Close();
                 if (MessageBox.Show("Файл " + OFD.FileName + " содержит прошивку версии " + s + ". \r\nПродолжить?", "Смена 'прошивки'", MessageBoxButtons.YesNo) == DialogResult.Yes)
                 {
                     // The three images stay in device.bar1..bar3 until the ResetForSetProg reply
@@ -1307,7 +1309,7 @@ namespace NanoCamReader
                                 }
                                 rowsl = printMargins.Left;
                                 rowsr += (int)sizeF1.Height ;
-                                indexRow = i;
+                                indexRow = i + 1;
                                 // When the next row would fall outside the margin bounds, the page
                                 // ends and HasMorePages asks for another call, which resumes from
                                 // indexRow.
@@ -1321,7 +1323,7 @@ namespace NanoCamReader
                             top = rowsr;
                             // After the last row the counters go back to their start values, so
                             // printing again from the preview begins at page 1.
-                            if (indexRow == dGVEvents.SelectedRows.Count - 1)
+                            if (indexRow == dGVEvents.SelectedRows.Count)
                             {
                                 e.HasMorePages = false;
                                 indexRow = 0;
@@ -1344,7 +1346,7 @@ namespace NanoCamReader
                                 }
                                 rowsl = printMargins.Left;
                                 rowsr += (int)sizeF1.Height ;
-                                indexRow = i;
+                                indexRow = i + 1;
                                 if (!rectA.Contains(rowsl + 10, rowsr))
                                 {
                                     rowsr = printMargins.Top;
@@ -1353,7 +1355,7 @@ namespace NanoCamReader
                                 }
                             }
                             top = rowsr;
-                            if (indexRow == dGVEvents.Rows.Count - 1)
+                            if (indexRow == dGVEvents.Rows.Count)
                             {
                                 e.HasMorePages = false;
                                 indexRow = 0;

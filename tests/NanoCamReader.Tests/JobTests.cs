@@ -51,7 +51,7 @@ namespace NanoCamReader.Tests
             return w.Call(() => Journal.Rows[row].Cells[0].Style.BackColor);
         }
 
-        private int PreviewPages()
+        private Bitmap[] PreviewPages()
         {
             return w.Call(() =>
             {
@@ -61,8 +61,24 @@ namespace NanoCamReader.Tests
                 pd.PrintController = preview;
                 pd.Print();
                 pd.PrintController = old;
-                return preview.GetPreviewPageInfo().Length;
+                return preview.GetPreviewPageInfo().Select(p => (Bitmap)p.Image).ToArray();
             });
+        }
+
+        // Journal rows on a printed page: the table's horizontal lines less the header's two,
+        // looked for a quarter across the page, right of the date and left of the event.
+        private static int PrintedRows(Bitmap page)
+        {
+            int lines = 0;
+            bool before = false;
+            for (int y = 0; y < page.Height; y++)
+            {
+                bool line = Enumerable.Range(page.Width / 4 - 3, 7).All(x => page.GetPixel(x, y).GetBrightness() < 0.5);
+                if (line && !before)
+                    lines++;
+                before = line;
+            }
+            return lines - 2;
         }
 
         private static string Temp(string name)
@@ -122,6 +138,10 @@ namespace NanoCamReader.Tests
             w.Run("dataGridView_KeyDown", Journal, new KeyEventArgs(Keys.Return));
             Window.Until(() => RowColour(gone) == Color.Gainsboro);
             Window.Until(() => w.Text("sddbCountPocket") == "Файл IMG00004.JPG удален с SD карты");
+
+            // no row selected: the status bar shows no file
+            w.Do(() => Journal.ClearSelection());
+            Window.Until(() => w.Text("sddbCountPocket") == "");
         }
 
         [Fact]
@@ -152,7 +172,7 @@ namespace NanoCamReader.Tests
             Select(0);
             w.Answering(new Action<Form>[] { f => f.Close() }, "PrintTSB_Click", null, EventArgs.Empty);
             Assert.Equal("Events", w.Get<object>("PrintMode").ToString());
-            Assert.Equal(1, PreviewPages());
+            Assert.Single(PreviewPages());
         }
 
         // The journal is read again only when the device is plugged in again.
@@ -179,9 +199,13 @@ namespace NanoCamReader.Tests
                 Tab("tEvents");
                 Select(0);
                 w.Answering(new Action<Form>[] { f => f.Close() }, "PrintTSB_Click", null, EventArgs.Empty);
-                int pages = PreviewPages();
-                Assert.InRange(pages, 2, 4);
-                Assert.Equal(pages, PreviewPages());
+                Bitmap[] pages = PreviewPages();
+                Assert.InRange(pages.Length, 2, 4);
+                Assert.Equal(150, pages.Sum(PrintedRows));
+                Assert.Equal(pages.Length, PreviewPages().Length);
+
+                w.Do(() => { for (int i = 0; i < 100; i++) Journal.Rows[i].Selected = true; });
+                Assert.Equal(100, PreviewPages().Sum(PrintedRows));
             }
             finally
             {
@@ -216,13 +240,13 @@ namespace NanoCamReader.Tests
             ShowPhoto("IMG00003.JPG", Keys.Return);
             w.Answering(new Action<Form>[] { f => f.Close() }, "PrintFtsb_Click", null, EventArgs.Empty);
             Assert.Equal("Photo", w.Get<object>("PrintMode").ToString());
-            Assert.Equal(1, PreviewPages());
+            Assert.Single(PreviewPages());
 
             Tab("tSettings");
             CameraPhoto();
             w.Answering(new Action<Form>[] { f => f.Close() }, "PrintFtsb_Click", null, EventArgs.Empty);
             Assert.Equal("Camera", w.Get<object>("PrintMode").ToString());
-            Assert.Equal(1, PreviewPages());
+            Assert.Single(PreviewPages());
             Tab("tEvents");
         }
 
@@ -314,6 +338,17 @@ namespace NanoCamReader.Tests
                         if (photo.GetPixel(x, y).R > 200) light++;
                 Assert.True(light > 100, "no time label");
             });
+
+            // the picture's last byte comes alone, after a pause
+            w.Device.PictureTail = 1;
+            try
+            {
+                Assert.Equal(new Size(640, 480), CameraPhoto().Size);
+            }
+            finally
+            {
+                w.Device.PictureTail = 0;
+            }
             Tab("tEvents");
         }
 
@@ -321,6 +356,12 @@ namespace NanoCamReader.Tests
         public void Job12_DeviceClockIsRead()
         {
             w.Connected();
+            // a clock never set answers day and month 0: the answer is taken, the window goes on
+            w.Device.ClockUnset = true;
+            w.Run("btnGetTime_Click", null, EventArgs.Empty);
+            Window.Until(() => w.Driver.CountCommand == 0 && w.Driver.SendMode == TypeCommand.None);
+            w.Device.ClockUnset = false;
+
             w.Device.ClockOffset = TimeSpan.FromHours(-2);
             w.Run("btnGetTime_Click", null, EventArgs.Empty);
             Window.Until(() => Math.Abs((w.Call(() => Control<DateTimePicker>("dtpDevice").Value) - DateTime.Now.AddHours(-2)).TotalSeconds) < 5);
