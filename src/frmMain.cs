@@ -421,7 +421,8 @@ namespace NanoCamReader
             if (flClear) return;
             System.Windows.Forms.DataGridView curentDataGridView = (System.Windows.Forms.DataGridView)sender;
             if (curentDataGridView == null) return;
-            // Mono deselects the old row before it selects the new one and raises this between.
+            // No row is selected when the selection is cleared, and under Mono between deselecting the
+            // old row and selecting the new one.
             if (curentDataGridView.SelectedRows.Count == 0) return;
             string fName = "";
             if (curentDataGridView.Name == "dGVFiles")
