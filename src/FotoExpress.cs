@@ -865,7 +865,7 @@ namespace NanoCamReader
                         _communicationError = (ErrorCode)buf[1];
                         if (_communicationError == ErrorCode.Ok)
                         {
-                            _timeDevice = DateTimeFromBsd(new byte[] { buf[2], buf[3], buf[4], buf[5], buf[6], buf[7], buf[8] });
+                            _timeDevice = DateTimeFromBcd(new byte[] { buf[2], buf[3], buf[4], buf[5], buf[6], buf[7], buf[8] });
                         }
                     }
                     break;
@@ -1177,17 +1177,17 @@ namespace NanoCamReader
             }
         }
 
-        private DateTime DateTimeFromBsd(byte[] bsd)
+        private DateTime DateTimeFromBcd(byte[] bcd)
         {
             DateTime dtRez = new DateTime(1700, 1, 1, 0, 0, 0);
-            if (bsd.Count() == 7)
+            if (bcd.Count() == 7)
             {
-                int year = Convert.ToInt32(((bsd[6] >> 4) & 0x0f).ToString()) * 10 + Convert.ToInt32((bsd[6] & 0x0f).ToString()) + Convert.ToInt32(DateTime.Now.Year.ToString().Substring(0, 2) + "00");
-                int month = Convert.ToInt32(((bsd[5] >> 4) & 0x01).ToString()) * 10 + Convert.ToInt32((bsd[5] & 0x0f).ToString());
-                int day = Convert.ToInt32(((bsd[4] >> 4) & 0x03).ToString()) * 10 + Convert.ToInt32((bsd[4] & 0x0f).ToString());
-                int hour = Convert.ToInt32(((bsd[2] >> 4) & 0x03).ToString()) * 10 + Convert.ToInt32((bsd[2] & 0x0f).ToString());
-                int min = Convert.ToInt32(((bsd[1] >> 4) & 0x07).ToString()) * 10 + Convert.ToInt32((bsd[1] & 0x0f).ToString());
-                int sec = Convert.ToInt32(((bsd[0] >> 4) & 0x07).ToString()) * 10 + Convert.ToInt32((bsd[0] & 0x0f).ToString());
+                int year = Convert.ToInt32(((bcd[6] >> 4) & 0x0f).ToString()) * 10 + Convert.ToInt32((bcd[6] & 0x0f).ToString()) + Convert.ToInt32(DateTime.Now.Year.ToString().Substring(0, 2) + "00");
+                int month = Convert.ToInt32(((bcd[5] >> 4) & 0x01).ToString()) * 10 + Convert.ToInt32((bcd[5] & 0x0f).ToString());
+                int day = Convert.ToInt32(((bcd[4] >> 4) & 0x03).ToString()) * 10 + Convert.ToInt32((bcd[4] & 0x0f).ToString());
+                int hour = Convert.ToInt32(((bcd[2] >> 4) & 0x03).ToString()) * 10 + Convert.ToInt32((bcd[2] & 0x0f).ToString());
+                int min = Convert.ToInt32(((bcd[1] >> 4) & 0x07).ToString()) * 10 + Convert.ToInt32((bcd[1] & 0x0f).ToString());
+                int sec = Convert.ToInt32(((bcd[0] >> 4) & 0x07).ToString()) * 10 + Convert.ToInt32((bcd[0] & 0x0f).ToString());
                 // A clock that was never set reads day and month 0; such a date keeps the 1700 default.
                 if ((month > 0 && month < 13) && (day > 0 && day <= DateTime.DaysInMonth(year, month)) &&
                     (hour < 24) && (min < 60) && (sec < 60))
@@ -1452,17 +1452,17 @@ namespace NanoCamReader
             }
         }
 
-        public byte[] DateTimeToBsd(DateTime dt)
+        public byte[] DateTimeToBcd(DateTime dt)
         {
-            byte[] bsd = new byte[] { 0, 0, 0, 0, 0, 0, 0 };
-            bsd[0] = (byte)((dt.Second / 10 << 4) + dt.Second % 10);
-            bsd[1] = (byte)((dt.Minute / 10 << 4) + dt.Minute % 10);
-            bsd[2] = (byte)((dt.Hour / 10 << 4) + dt.Hour % 10);
-            bsd[3] = (byte)((((int)dt.DayOfWeek) / 10 << 4) + (int)dt.DayOfWeek % 10);
-            bsd[4] = (byte)((dt.Day / 10 << 4) + dt.Day % 10);
-            bsd[5] = (byte)((dt.Month / 10 << 4) + dt.Month % 10);
-            bsd[6] = (byte)((dt.Year % 100 / 10 << 4) + dt.Year % 10);
-            return bsd;
+            byte[] bcd = new byte[] { 0, 0, 0, 0, 0, 0, 0 };
+            bcd[0] = (byte)((dt.Second / 10 << 4) + dt.Second % 10);
+            bcd[1] = (byte)((dt.Minute / 10 << 4) + dt.Minute % 10);
+            bcd[2] = (byte)((dt.Hour / 10 << 4) + dt.Hour % 10);
+            bcd[3] = (byte)((((int)dt.DayOfWeek) / 10 << 4) + (int)dt.DayOfWeek % 10);
+            bcd[4] = (byte)((dt.Day / 10 << 4) + dt.Day % 10);
+            bcd[5] = (byte)((dt.Month / 10 << 4) + dt.Month % 10);
+            bcd[6] = (byte)((dt.Year % 100 / 10 << 4) + dt.Year % 10);
+            return bcd;
         }
 
         public byte[] bar1, bar2, bar3;

@@ -408,7 +408,7 @@ namespace NanoCamReader
         private void button5_Click(object sender, EventArgs e)
         {
             // Same packet as btnSetTime_Click.
-            byte[] bDateTime = device.DateTimeToBsd(DateTime.Now);
+            byte[] bDateTime = device.DateTimeToBcd(DateTime.Now);
             device.AddCommandInList(new CommandDevice(new byte[] { 0x53, bDateTime[0], bDateTime[1], bDateTime[2], bDateTime[3], bDateTime[4], bDateTime[5], bDateTime[6], 0x00 }));
         }
 
@@ -651,9 +651,9 @@ namespace NanoCamReader
 
         private void btnSetTime_Click(object sender, EventArgs e)
         {
-            // Time packet: 0x53, the seven bytes from DateTimeToBsd for the computer's local time,
+            // Time packet: 0x53, the seven bytes from DateTimeToBcd for the computer's local time,
             // and a trailing 0.
-            byte[] bDateTime = device.DateTimeToBsd(DateTime.Now);
+            byte[] bDateTime = device.DateTimeToBcd(DateTime.Now);
             device.AddCommandInList(new CommandDevice(new byte[] { 0x53, bDateTime[0], bDateTime[1], bDateTime[2], bDateTime[3], bDateTime[4], bDateTime[5], bDateTime[6], 0x00 }));
         }
 
@@ -670,13 +670,13 @@ namespace NanoCamReader
         /// </summary>
         private void btnSetSettings_Click(object sender, EventArgs e)
         {
-            byte[] Bsd = new byte[9];
-            Bsd[0] = 0xC2;
-            if (rb640x480.Checked) Bsd[1] += 8;
-            if (rbColor.Checked) Bsd[1] += 4;
-            if (rbQ2.Checked) Bsd[1] += 1;
-            if (rbQ3.Checked) Bsd[1] += 2;
-            if (rbQ4.Checked) Bsd[1] += 3;
+            byte[] command = new byte[9];
+            command[0] = 0xC2;
+            if (rb640x480.Checked) command[1] += 8;
+            if (rbColor.Checked) command[1] += 4;
+            if (rbQ2.Checked) command[1] += 1;
+            if (rbQ3.Checked) command[1] += 2;
+            if (rbQ4.Checked) command[1] += 3;
             TimeLabel tl = TimeLabel.None;
             foreach (Control c in gbLabelTime.Controls)
             {
@@ -692,43 +692,43 @@ namespace NanoCamReader
             switch (tl)
             {
                 case TimeLabel.LeftTop:
-                    Bsd[1] += 0X20;
+                    command[1] += 0X20;
                     break;
                 case TimeLabel.RightTop:
-                    Bsd[1] += 0X60;
+                    command[1] += 0X60;
                     break;
                 case TimeLabel.LeftBottom:
-                    Bsd[1] += 0XA0;
+                    command[1] += 0XA0;
                     break;
                 case TimeLabel.RightBottom:
-                    Bsd[1] += 0XE0;
+                    command[1] += 0XE0;
                     break;
             }
             // Bytes 2 to 4 take the slider positions as they are. Every slider tops out at 250, so
             // Convert.ToByte cannot overflow here.
-            Bsd[2] = System.Convert.ToByte(trackBar1.Value);
-            Bsd[3] = System.Convert.ToByte(trackBar2.Value);
-            Bsd[4] = System.Convert.ToByte(trackBar3.Value);
+            command[2] = System.Convert.ToByte(trackBar1.Value);
+            command[3] = System.Convert.ToByte(trackBar2.Value);
+            command[4] = System.Convert.ToByte(trackBar3.Value);
             // The slider shows 1..16 photos but the low nibble carries 0..15. UpdateFormMethod
             // adds the 1 back when reading, so both sides must change together.
-            Bsd[5] = System.Convert.ToByte(trackBar4.Value - 1);
+            command[5] = System.Convert.ToByte(trackBar4.Value - 1);
             // The four checkboxes occupy bits 4-7, above the photo count.
-            if (cbEconomyBat.Checked) Bsd[5] += 0x10;
-            if (cbSoundOff.Checked) Bsd[5] += 0x20;
-            if (cbRecordCikle.Checked) Bsd[5] += 0x40;
-            if (cbMode.Checked) Bsd[5] += 0x80;
-            Bsd[6] = System.Convert.ToByte(trackBar5.Value);
+            if (cbEconomyBat.Checked) command[5] += 0x10;
+            if (cbSoundOff.Checked) command[5] += 0x20;
+            if (cbRecordCikle.Checked) command[5] += 0x40;
+            if (cbMode.Checked) command[5] += 0x80;
+            command[6] = System.Convert.ToByte(trackBar5.Value);
             // Test period: the unit index goes in the two top bits (0 minutes, 1 hours, 2 days, 3
             // off) and the count 0..63 in the low six. Hours with 12 gives (1 << 6) + 12 = 76. Off
             // always gives 0xC0, because comboBox1_SelectedIndexChanged forces the count to 0.
-            Bsd[7] = System.Convert.ToByte((comboBox1.SelectedIndex << 6) + numericUpDown1.Value);
-            device.AddCommandInList(new CommandDevice(Bsd));
+            command[7] = System.Convert.ToByte((comboBox1.SelectedIndex << 6) + numericUpDown1.Value);
+            device.AddCommandInList(new CommandDevice(command));
         }
 
         private void btnGetFotoWhisParametrs_Click(object sender, EventArgs e)
         {
-            // Must encode exactly like the low nibble of Bsd[1] in btnSetSettings_Click, so a test
-            // photo matches what the saved settings produce.
+            // Must encode exactly like the low nibble of command[1] in btnSetSettings_Click, so a
+            // test photo matches what the saved settings produce.
             byte Quality = 0;
             if (rb640x480.Checked) Quality += 8;
             if (rbColor.Checked) Quality += 4;
@@ -770,11 +770,11 @@ namespace NanoCamReader
                     string fName = lr[0].Cells[1].Value.ToString();
                     if (fName.Substring(fName.Length - 4, 4).ToLower() == ".jpg")
                     {
-                        byte[] Bsd = new byte[fName.Length + 3];
-                        Bsd[0] = 0x45;
-                        Bsd[1] = (byte)fName.Length;
-                        System.Text.ASCIIEncoding.ASCII.GetBytes(fName, 0, fName.Length, Bsd, 2);
-                        dev.AddCommandInList(new CommandDevice(Bsd));
+                        byte[] command = new byte[fName.Length + 3];
+                        command[0] = 0x45;
+                        command[1] = (byte)fName.Length;
+                        System.Text.ASCIIEncoding.ASCII.GetBytes(fName, 0, fName.Length, command, 2);
+                        dev.AddCommandInList(new CommandDevice(command));
                     }
                 }
             }
