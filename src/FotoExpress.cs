@@ -450,7 +450,7 @@ namespace NanoCamReader
                 if (NotResetForSetProg != null)
                     NotResetForSetProg(this, out Cansel);
                 if (Cansel)
-                    SetInternalProgramm(bar1, bar2, bar3);
+                    SetInternalProgramm(FirmwareMega32a1, FirmwareXmega128d31, FirmwareMega328p1);
             }
             if (_currentCommandType != TypeCommand.SetProg)
                 _currentCommandType = TypeCommand.None;
@@ -1242,7 +1242,7 @@ namespace NanoCamReader
                     _commandList.Add(command);
             else
                 if (command.Buf[0] == 0xc5)
-                    SetInternalProgramm(bar1, bar2,bar3);
+                    SetInternalProgramm(FirmwareMega32a1, FirmwareXmega128d31, FirmwareMega328p1);
             return true;
         }
 
@@ -1434,10 +1434,10 @@ namespace NanoCamReader
             tmrSendBreak = false;
         }
 
-        private void SplitArrToCommand(byte[] bmega32a1, List<byte[]> lb)
+        private void SplitArrToCommand(byte[] image, List<byte[]> lb)
         {
-            int k = bmega32a1.Length / 128;
-            if (bmega32a1.Length % 128 > 0)
+            int k = image.Length / 128;
+            if (image.Length % 128 > 0)
                 k++;
             byte[] b;
             for (int i = 0; i < k; i++)
@@ -1446,7 +1446,7 @@ namespace NanoCamReader
                 b[0] = 0x01;
                 b[1] = (byte)(i + 1);
                 b[2] = (byte)(b[1] ^ 0xff);
-                Array.Copy(bmega32a1, i * 128, b, 3, Math.Min(128, bmega32a1.Length - i * 128));
+                Array.Copy(image, i * 128, b, 3, Math.Min(128, image.Length - i * 128));
                 AddCRC16(ref b);
                 lb.Add(b);
             }
@@ -1465,6 +1465,6 @@ namespace NanoCamReader
             return bcd;
         }
 
-        public byte[] bar1, bar2, bar3;
+        public byte[] FirmwareMega32a1, FirmwareXmega128d31, FirmwareMega328p1;
     }
 }

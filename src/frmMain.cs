@@ -207,9 +207,9 @@ namespace NanoCamReader
                         this.Invoke(new SetVisible(this.SetVisibleMethod), dgvRdevice, true);
                         break;
                     case TypeCommand.ResetForSetProg:
-                        // bar1..bar3 must already be filled by button1_Click before this reply
-                        // arrives.
-                        device.SetInternalProgramm(device.bar1, device.bar2, device.bar3);
+                        // The three firmware images must already be filled by button1_Click before
+                        // this reply arrives.
+                        device.SetInternalProgramm(device.FirmwareMega32a1, device.FirmwareXmega128d31, device.FirmwareMega328p1);
                         break;
                     case TypeCommand.GetFotoWhisParametrs:
                     case TypeCommand.GetVersion:
@@ -904,7 +904,7 @@ namespace NanoCamReader
         /// Firmware file layout: "Solo" in ASCII, then one byte in 1..10, then three sections. Each
         /// section holds two version bytes, a length byte plus that many ASCII bytes that are
         /// skipped, an 8-byte length in machine byte order, and that many image bytes. The three
-        /// sections fill bar1, bar2 and bar3 in turn.
+        /// sections fill FirmwareMega32a1, FirmwareXmega128d31 and FirmwareMega328p1 in turn.
         /// </summary>
         private void button1_Click(object sender, EventArgs e)
         {
@@ -944,9 +944,9 @@ namespace NanoCamReader
                 System.Text.ASCIIEncoding.ASCII.GetString(ar, 0, rdc);
                 ar = new byte[8];
                 fs.Read(ar, 0, 8);
-                ulong rsnp = System.BitConverter.ToUInt64(ar, 0);
-                device.bar1 = new byte[rsnp];
-                fs.Read(device.bar1, 0, (int)rsnp);
+                ulong imageLength = System.BitConverter.ToUInt64(ar, 0);
+                device.FirmwareMega32a1 = new byte[imageLength];
+                fs.Read(device.FirmwareMega32a1, 0, (int)imageLength);
                 ar = new byte[2];
                 fs.Read(ar, 0, 2);
                 s1 = System.BitConverter.ToString(ar);
@@ -960,9 +960,9 @@ namespace NanoCamReader
                 System.Text.ASCIIEncoding.ASCII.GetString(ar, 0, rdc);
                 ar = new byte[8];
                 fs.Read(ar, 0, 8);
-                rsnp = System.BitConverter.ToUInt64(ar, 0);
-                device.bar2 = new byte[rsnp];
-                fs.Read(device.bar2, 0, (int)rsnp);
+                imageLength = System.BitConverter.ToUInt64(ar, 0);
+                device.FirmwareXmega128d31 = new byte[imageLength];
+                fs.Read(device.FirmwareXmega128d31, 0, (int)imageLength);
                 ar = new byte[2];
                 fs.Read(ar, 0, 2);
                 s1 = System.BitConverter.ToString(ar);
@@ -976,23 +976,23 @@ namespace NanoCamReader
                 System.Text.ASCIIEncoding.ASCII.GetString(ar, 0, rdc);
                 ar = new byte[8];
                 fs.Read(ar, 0, 8);
-                rsnp = System.BitConverter.ToUInt64(ar, 0);
-                device.bar3 = new byte[rsnp];
-                fs.Read(device.bar3, 0, (int)rsnp);
+                imageLength = System.BitConverter.ToUInt64(ar, 0);
+                device.FirmwareMega328p1 = new byte[imageLength];
+                fs.Read(device.FirmwareMega328p1, 0, (int)imageLength);
                 fs.Close();
                 if (MessageBox.Show("Файл " + OFD.FileName + " содержит прошивку версии " + s + ". \r\nПродолжить?", "Смена 'прошивки'", MessageBoxButtons.YesNo) == DialogResult.Yes)
                 {
-                    // The three images stay in device.bar1..bar3 until the ResetForSetProg reply
-                    // makes device_DataReceived write them.
+                    // The three images stay in the device's Firmware fields until the
+                    // ResetForSetProg reply makes device_DataReceived write them.
                     device.AddCommandInList(new CommandDevice(new byte[] { 0xC5, 0x00 }));
                 }
                 else
                 {
                     // Cleared on refusal so that a later ResetForSetProg reply cannot pick up
                     // images the user declined.
-                    device.bar1 = null;
-                    device.bar2 = null;
-                    device.bar3 = null;
+                    device.FirmwareMega32a1 = null;
+                    device.FirmwareXmega128d31 = null;
+                    device.FirmwareMega328p1 = null;
                 }
             }
         }
