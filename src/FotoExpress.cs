@@ -673,13 +673,13 @@ namespace NanoCamReader
                                             if (_commandList[0].Buf[0] == 0x01)
                                             {
                                                 SetStatusSendedCommand(StatusCommand.Completed);
-                                                bool int32Done = false;
+                                                bool imageSent = false;
                                                 if (_commandList.Count == 1)
-                                                    int32Done = true;
+                                                    imageSent = true;
                                                 else
                                                     if (_commandList[1].Buf[0] != 0x01)
-                                                        int32Done = true;
-                                                if (int32Done)
+                                                        imageSent = true;
+                                                if (imageSent)
                                                 {
                                                       SendCommand(new byte[] { 4 });
                                                        Thread.Sleep(9000);
@@ -723,7 +723,7 @@ namespace NanoCamReader
                                 break;
 
                             default:
-                                bool IsComplite = _connection;
+                                bool wasConnected = _connection;
                                 _timeOut.Enabled = false;
                                 if (AnalyzeResponse(Buf))
                                 {
@@ -734,15 +734,15 @@ namespace NanoCamReader
                                     SetStatusSendedCommand(StatusCommand.Completed);
                                     TypeCommand buffTypeCommand = _currentCommandType;
                                     _currentCommandType = TypeCommand.None;
-                                    if ((buffTypeCommand == TypeCommand.GetInfoDevice) && (IsComplite == false))
+                                    if ((buffTypeCommand == TypeCommand.GetInfoDevice) && (wasConnected == false))
                                     {
                                         if (_commandList.Count > 0)
                                             lock (_commandList)
                                             {
                                                 _commandList.Clear();
                                             }
-                                        byte[] GetInfoCardCommand = { 0x56, 0 };// запрос информации о карте памяти
-                                        SendCommand(GetInfoCardCommand);
+                                        byte[] GetVersionCommand = { 0x56, 0 };// запрос версии ПО
+                                        SendCommand(GetVersionCommand);
 
                                     }
                                     if (buffTypeCommand == TypeCommand.GetVersion)
@@ -1353,7 +1353,7 @@ namespace NanoCamReader
         public void RequestFotoFromCamera(byte jpeg, TimeLabel tmLabel)
         {
             byte count = 0;
-            byte[] Tmp;
+            byte[] labelText;
             byte[] CmdFsJpeg = { 0x83, 0x07, V64ToByte(0), 0 };
             AddCommandInList(new CommandDevice(CmdFsJpeg));
             if (tmLabel == TimeLabel.None)
@@ -1363,13 +1363,13 @@ namespace NanoCamReader
             }
             else
             {
-                Tmp = Encoding.ASCII.GetBytes(DateTime.Now.ToString("dd.MM.yy HH:mm:ss"));
-                count = (byte)Tmp.Length;
+                labelText = Encoding.ASCII.GetBytes(DateTime.Now.ToString("dd.MM.yy HH:mm:ss"));
+                count = (byte)labelText.Length;
                 byte[] CmdTextLabel = new byte[count + 4];
                 CmdTextLabel[0] = 0x83;
                 CmdTextLabel[1] = 0x05;
                 CmdTextLabel[2] = V64ToByte(count);
-                Array.Copy(Tmp, 0, CmdTextLabel, 3, count);
+                Array.Copy(labelText, 0, CmdTextLabel, 3, count);
                 AddCommandInList(new CommandDevice(CmdTextLabel));
             }
             switch (tmLabel)
