@@ -1259,7 +1259,7 @@ namespace NanoCamReader
 
                         int width = e.MarginBounds.Width;
                         int top = e.MarginBounds.Top;
-                        System.Drawing.Rectangle rectA = e.MarginBounds;
+                        System.Drawing.Rectangle marginBounds = e.MarginBounds;
 
                         System.Drawing.SizeF sizeF1 = gr.MeasureString(topic, topicFont);
                         System.Drawing.StringFormat sf = new System.Drawing.StringFormat();
@@ -1275,25 +1275,25 @@ namespace NanoCamReader
                         //свдинуть вниз
                         top += 10;
 
-                        int rowsr = top, rowsl = printMargins.Left, widalltbl = 0;
+                        int rowTop = top, cellLeft = printMargins.Left, tableWidth = 0;
                         for (int j = 1; j < dGVEvents.Columns.Count; j++)
                         {
-                            widalltbl += dGVEvents.Columns[j].Width;
+                            tableWidth += dGVEvents.Columns[j].Width;
                         }
                         for (int j = 1; j < dGVEvents.Columns.Count; j++)
                         {
                             // Columns from 1 on are scaled in proportion to their grid widths.
                             // Widths 90, 90, 90 and 45 (sum 315) on a 700-unit page give 200, 200,
                             // 200 and 100. The hidden column 0 is left out.
-                            System.Drawing.Rectangle rect = new System.Drawing.Rectangle(rowsl, rowsr, (dGVEvents.Columns[j].Width * width) / widalltbl, (int)sizeF1.Height);
+                            System.Drawing.Rectangle rect = new System.Drawing.Rectangle(cellLeft, rowTop, (dGVEvents.Columns[j].Width * width) / tableWidth, (int)sizeF1.Height);
                             // Cells 10 units wide or narrower get their border but no text.
                             if (rect.Width > 10)
                                 gr.DrawString(dGVEvents.Columns[j].HeaderText, topicFont, new SolidBrush(Color.Black), rect, sf);
                             gr.DrawRectangle(new Pen(Color.Black, pen), rect);
-                            rowsl += (dGVEvents.Columns[j].Width * width) / widalltbl;
+                            cellLeft += (dGVEvents.Columns[j].Width * width) / tableWidth;
                         }
-                        rowsl = printMargins.Left;
-                        rowsr += (int)sizeF1.Height ;
+                        cellLeft = printMargins.Left;
+                        rowTop += (int)sizeF1.Height ;
 
                         if (dGVEvents.SelectedRows.Count>1)
                         {
@@ -1301,27 +1301,27 @@ namespace NanoCamReader
                             {
                                 for (int j = 1; j < dGVEvents.Columns.Count; j++)
                                 {
-                                    System.Drawing.Rectangle rect = new System.Drawing.Rectangle(rowsl, rowsr, (dGVEvents.Columns[j].Width * width) / widalltbl, (int)sizeF1.Height);
+                                    System.Drawing.Rectangle rect = new System.Drawing.Rectangle(cellLeft, rowTop, (dGVEvents.Columns[j].Width * width) / tableWidth, (int)sizeF1.Height);
                                     if (rect.Width > 10)
                                         if(dGVEvents.SelectedRows[i].Cells[j].Value!=null)
                                             gr.DrawString(dGVEvents.SelectedRows[i].Cells[j].Value.ToString(), topicFont, new SolidBrush(Color.Black), rect, sf);
                                     gr.DrawRectangle(new Pen(Color.Black, pen), rect);
-                                    rowsl += (dGVEvents.Columns[j].Width * width) / widalltbl;
+                                    cellLeft += (dGVEvents.Columns[j].Width * width) / tableWidth;
                                 }
-                                rowsl = printMargins.Left;
-                                rowsr += (int)sizeF1.Height ;
+                                cellLeft = printMargins.Left;
+                                rowTop += (int)sizeF1.Height ;
                                 indexRow = i + 1;
                                 // When the next row would fall outside the margin bounds, the page
                                 // ends and HasMorePages asks for another call, which resumes from
                                 // indexRow.
-                                if (!rectA.Contains(rowsl + 10, rowsr))
+                                if (!marginBounds.Contains(cellLeft + 10, rowTop))
                                 {
-                                    rowsr = printMargins.Top;
+                                    rowTop = printMargins.Top;
                                     e.HasMorePages = true;
                                     break;
                                 }
                             }
-                            top = rowsr;
+                            top = rowTop;
                             // After the last row the counters go back to their start values, so
                             // printing again from the preview begins at page 1.
                             if (indexRow == dGVEvents.SelectedRows.Count)
@@ -1329,7 +1329,7 @@ namespace NanoCamReader
                                 e.HasMorePages = false;
                                 indexRow = 0;
                                 numPage = 1;
-                                rowsr = printMargins.Top;
+                                rowTop = printMargins.Top;
                             }
                         }
                         else 
@@ -1338,30 +1338,30 @@ namespace NanoCamReader
                             {
                                 for (int j = 1; j < dGVEvents.Columns.Count; j++)
                                 {
-                                    System.Drawing.Rectangle rect = new System.Drawing.Rectangle(rowsl, rowsr, (dGVEvents.Columns[j].Width * width) / widalltbl, (int)sizeF1.Height);
+                                    System.Drawing.Rectangle rect = new System.Drawing.Rectangle(cellLeft, rowTop, (dGVEvents.Columns[j].Width * width) / tableWidth, (int)sizeF1.Height);
                                     if (rect.Width > 10)
                                         if (dGVEvents.Rows[i].Cells[j].Value != null)
                                             gr.DrawString(dGVEvents.Rows[i].Cells[j].Value.ToString(), topicFont, new SolidBrush(Color.Black), rect, sf);
                                     gr.DrawRectangle(new Pen(Color.Black, pen), rect);
-                                    rowsl += (dGVEvents.Columns[j].Width * width) / widalltbl;
+                                    cellLeft += (dGVEvents.Columns[j].Width * width) / tableWidth;
                                 }
-                                rowsl = printMargins.Left;
-                                rowsr += (int)sizeF1.Height ;
+                                cellLeft = printMargins.Left;
+                                rowTop += (int)sizeF1.Height ;
                                 indexRow = i + 1;
-                                if (!rectA.Contains(rowsl + 10, rowsr))
+                                if (!marginBounds.Contains(cellLeft + 10, rowTop))
                                 {
-                                    rowsr = printMargins.Top;
+                                    rowTop = printMargins.Top;
                                     e.HasMorePages = true;
                                     break;
                                 }
                             }
-                            top = rowsr;
+                            top = rowTop;
                             if (indexRow == dGVEvents.Rows.Count)
                             {
                                 e.HasMorePages = false;
                                 indexRow = 0;
                                 numPage = 1;
-                                rowsr = printMargins.Top;
+                                rowTop = printMargins.Top;
                             }
                         }
                     }
