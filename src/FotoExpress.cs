@@ -396,7 +396,7 @@ namespace NanoCamReader
                                 }
                                 catch
                                 {
-                                    Console.WriteLine(DateTime.Now.ToString("dd.MM.yyyy HH:mm:ss fffff") + "  error with port " + _ports[_indexPort].ToString());
+                                    Console.WriteLine(DateTime.Now.ToString("dd.MM.yyyy HH:mm:ss fffff") + "  error with port " + _ports[_indexPort]);
                                     _countTickSend = 0;
                                     return;
                                 }
@@ -525,8 +525,7 @@ namespace NanoCamReader
                     catch { }
                     SetTimeOutInterval();
                     _timeOut.Enabled = true;
-                    string str = "";
-                    str = BitConverter.ToString(command);
+                    string str = BitConverter.ToString(command);
                     Console.WriteLine(DateTime.Now.ToString("dd.MM.yyyy HH:mm:ss fffff") + "      Send  " + str + "     usb.IsOpen=" + usb.IsOpen.ToString() + "  " + usb.PortName + "        " + _currentCommandType.ToString() + "     _commandList.Count = " + _commandList.Count.ToString());
                     return true;
                 }
@@ -779,8 +778,7 @@ namespace NanoCamReader
         {
             int k = buf.Count();
             byte crcRes = CrcCheck(ref buf);
-            string s = "";
-            s = BitConverter.ToString(buf);
+            string s = BitConverter.ToString(buf);
             Console.WriteLine(DateTime.Now.ToString("dd.MM.yyyy HH:mm:ss fffff") + "  Response  " + _currentCommandType.ToString() + "  " + s + "     CRC = " + Crc(buf).ToString("X2") + "   длина пакета: " + buf.Length.ToString());
             if (k == 0)
                 return false;
@@ -830,21 +828,21 @@ namespace NanoCamReader
                 case TypeCommand.GetSettings: // получили настройки
                     if (buf[0] == 0xE1)
                     {
-                        _qulityCam = (TQulityCam)(buf[1] & Convert.ToByte("00000011", 2));
-                        _colorCam = (TColorCam)(buf[1] & Convert.ToByte("00000100", 2));
-                        _frameSize = (TFrameSize)(buf[1] & Convert.ToByte("00011000", 2));
-                        _labelTime = (TLabelTime)(buf[1] & Convert.ToByte("11100000", 2));
+                        _qulityCam = (TQulityCam)(buf[1] & 0b00000011);
+                        _colorCam = (TColorCam)(buf[1] & 0b00000100);
+                        _frameSize = (TFrameSize)(buf[1] & 0b00011000);
+                        _labelTime = (TLabelTime)(buf[1] & 0b11100000);
                         _autoArmed = buf[2];
                         _delayArming = buf[3];
                         _delayAlert = buf[4];
-                        _countPhotoAfterAlarm = (TCountPhotoAfterAlarm)(buf[5] & Convert.ToByte("00001111", 2));
-                        _savingBattery = (TSavingBattery)(buf[5] & Convert.ToByte("00010000", 2));
-                        _alarmSoundOff = (TAlarmSoundOff)(buf[5] & Convert.ToByte("00100000", 2));
-                        _recordingCycle = (TRecordingCycle)(buf[5] & Convert.ToByte("01000000", 2));
-                        _mode = (TMode)(buf[5] & Convert.ToByte("10000000", 2));
-                        _logRetentionTime = (TLogRetentionTime)(buf[6] & Convert.ToByte("00001111", 2));
-                        _unitTestPeriod = (TUnitTestPeriod)(buf[7] & Convert.ToByte("11000000", 2));
-                        _testPeriod = (byte)(buf[7] & Convert.ToByte("00111111", 2));
+                        _countPhotoAfterAlarm = (TCountPhotoAfterAlarm)(buf[5] & 0b00001111);
+                        _savingBattery = (TSavingBattery)(buf[5] & 0b00010000);
+                        _alarmSoundOff = (TAlarmSoundOff)(buf[5] & 0b00100000);
+                        _recordingCycle = (TRecordingCycle)(buf[5] & 0b01000000);
+                        _mode = (TMode)(buf[5] & 0b10000000);
+                        _logRetentionTime = (TLogRetentionTime)(buf[6] & 0b00001111);
+                        _unitTestPeriod = (TUnitTestPeriod)(buf[7] & 0b11000000);
+                        _testPeriod = (byte)(buf[7] & 0b00111111);
                     }
                     break;
                 case TypeCommand.GetRadioDevice:
@@ -880,7 +878,7 @@ namespace NanoCamReader
                     {
                         _sdCard = new ClSdCard(
                             (TypeCard)(buf[1] & 0x0f),
-                            ((buf[1] & 0x40) == 0 ? false : true),
+                            (buf[1] & 0x40) != 0,
                             BitConverter.ToUInt16(buf, 4),
                             BitConverter.ToUInt16(buf, 2),
                             BitConverter.ToUInt32(buf, 6),
@@ -933,7 +931,7 @@ namespace NanoCamReader
                             if ((fn.Substring(fn.Length - 4).ToLower() == ".txt") &&
                                 (fn.Substring(0, 3).ToLower() == "log"))
                             {
-                                RequestDataFile((int)numFile);
+                                RequestDataFile(numFile);
                             }
                             if (fn.Substring(fn.Length - 4).ToLower() == ".jpg")
                             {
@@ -1003,8 +1001,7 @@ namespace NanoCamReader
                                 }
                                 else
                                 {
-                                    UInt16 temp = numFile;
-                                    byte[] buffer = BitConverter.GetBytes(temp);
+                                    byte[] buffer = BitConverter.GetBytes(numFile);
                                     AddCommandInList(new CommandDevice(new byte[] { 0x46, buffer[0], buffer[1], 0 }));
                                 }
                                 break;
@@ -1182,12 +1179,12 @@ namespace NanoCamReader
             DateTime dtRez = new DateTime(1700, 1, 1, 0, 0, 0);
             if (bcd.Count() == 7)
             {
-                int year = Convert.ToInt32(((bcd[6] >> 4) & 0x0f).ToString()) * 10 + Convert.ToInt32((bcd[6] & 0x0f).ToString()) + Convert.ToInt32(DateTime.Now.Year.ToString().Substring(0, 2) + "00");
-                int month = Convert.ToInt32(((bcd[5] >> 4) & 0x01).ToString()) * 10 + Convert.ToInt32((bcd[5] & 0x0f).ToString());
-                int day = Convert.ToInt32(((bcd[4] >> 4) & 0x03).ToString()) * 10 + Convert.ToInt32((bcd[4] & 0x0f).ToString());
-                int hour = Convert.ToInt32(((bcd[2] >> 4) & 0x03).ToString()) * 10 + Convert.ToInt32((bcd[2] & 0x0f).ToString());
-                int min = Convert.ToInt32(((bcd[1] >> 4) & 0x07).ToString()) * 10 + Convert.ToInt32((bcd[1] & 0x0f).ToString());
-                int sec = Convert.ToInt32(((bcd[0] >> 4) & 0x07).ToString()) * 10 + Convert.ToInt32((bcd[0] & 0x0f).ToString());
+                int year = ((bcd[6] >> 4) & 0x0f) * 10 + (bcd[6] & 0x0f) + DateTime.Now.Year / 100 * 100;
+                int month = ((bcd[5] >> 4) & 0x01) * 10 + (bcd[5] & 0x0f);
+                int day = ((bcd[4] >> 4) & 0x03) * 10 + (bcd[4] & 0x0f);
+                int hour = ((bcd[2] >> 4) & 0x03) * 10 + (bcd[2] & 0x0f);
+                int min = ((bcd[1] >> 4) & 0x07) * 10 + (bcd[1] & 0x0f);
+                int sec = ((bcd[0] >> 4) & 0x07) * 10 + (bcd[0] & 0x0f);
                 // A clock that was never set reads day and month 0; such a date keeps the 1700 default.
                 if ((month > 0 && month < 13) && (day > 0 && day <= DateTime.DaysInMonth(year, month)) &&
                     (hour < 24) && (min < 60) && (sec < 60))
@@ -1227,9 +1224,9 @@ namespace NanoCamReader
                     UInt16 tempCalc = (UInt16)(tempWord << 1);
                     if ((tempWord & 0x8000) != 0)
                         tempCalc = (UInt16)(tempCalc ^ 0x1021);	/* если старший бит 1 - то делим */
-                    tempWord = (UInt16)(tempCalc);
+                    tempWord = tempCalc;
                 }
-                crc = (UInt16)(tempWord);		/* запоминаем новый остаток */
+                crc = tempWord;		/* запоминаем новый остаток */
             }
             bar[bar.Length - 2] = (byte)(crc / 0x100);
             bar[bar.Length - 1] = (byte)(crc % 0x100);
@@ -1345,9 +1342,7 @@ namespace NanoCamReader
 
         public override string ToString()
         {
-            string classType = GetType().ToString();
-            string oSt = Convert.ToString(_statusClock);
-            return classType + ", HW = " + _verHW + ", SW = " + _verSW + ", Status Clock = " + oSt + ", SW1 = " + _verSW1 + ", SW2 = " + _verSW2 + ", SW3 = " + _verSW3 + ", ser.num. = " + BitConverter.ToString(BitConverter.GetBytes(_serNum));
+            return GetType() + ", HW = " + _verHW + ", SW = " + _verSW + ", Status Clock = " + _statusClock + ", SW1 = " + _verSW1 + ", SW2 = " + _verSW2 + ", SW3 = " + _verSW3 + ", ser.num. = " + BitConverter.ToString(BitConverter.GetBytes(_serNum));
         }
 
         public void RequestFotoFromCamera(byte jpeg, TimeLabel tmLabel)
