@@ -1758,7 +1758,7 @@ namespace NanoCamReader
             }
             trackBar1.Value = dev.AutoArmed==0?trackBar1.Minimum:dev.AutoArmed;
             trackBar2.Value = dev.DelayArming==0?trackBar2.Minimum:dev.DelayArming;
-            trackBar3.Value = (int)dev.DelayAlert;
+            trackBar3.Value = dev.DelayAlert;
             trackBar4.Value = (int)(dev.CountPhotoAfterAlarm)+1;
             trackBar5.Value = (int)dev.LogRetentionTime;
             if (dev.RecordingCycle != NanoCamReader.FotoExpress.TRecordingCycle.None) cbRecordCikle.Checked = true; else cbRecordCikle.Checked = false;

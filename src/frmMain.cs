@@ -190,20 +190,20 @@ namespace NanoCamReader
                         // The row count is the number of set bits, found by taking the binary text
                         // and removing its zeros. For example, 0x45 -> "1000101" -> "111" -> 3
                         // rows.
-                        this.Invoke(new SetRowCount(this.SetRowCountMethod), dgvRdevice, Convert.ToString((int)(device.RadioDevices),2).Replace("0","").Length);
+                        this.Invoke(new SetRowCount(this.SetRowCountMethod), dgvRdevice, Convert.ToString(device.RadioDevices, 2).Replace("0","").Length);
                         // Rows are filled from the bottom up, checking the siren (bit 6) first and
                         // fob 1 (bit 0) last. Whichever bits are set, the list reads fob 1 at the
                         // top and the siren at the bottom.
                         int Rdi = dgvRdevice.RowCount-1;
                         // Column 1 keeps the bit number + 1 (1..7). dgvRdevice_CellClick turns it
                         // back into a mask.
-                        if ((device.RadioDevices & Convert.ToByte("01000000", 2)) > 0) { dgvRdevice.Rows[Rdi].Cells[0].Value = "Сирена"; dgvRdevice.Rows[Rdi].Cells[1].Value = 7; dgvRdevice.Rows[Rdi].Cells[2].Value = "Удалить"; Rdi--; }
-                        if ((device.RadioDevices & Convert.ToByte("00100000", 2)) > 0) { dgvRdevice.Rows[Rdi].Cells[0].Value = "Брелок 6"; dgvRdevice.Rows[Rdi].Cells[1].Value = 6; dgvRdevice.Rows[Rdi].Cells[2].Value = "Удалить"; Rdi--; }
-                        if ((device.RadioDevices & Convert.ToByte("00010000", 2)) > 0) { dgvRdevice.Rows[Rdi].Cells[0].Value = "Брелок 5"; dgvRdevice.Rows[Rdi].Cells[1].Value = 5; dgvRdevice.Rows[Rdi].Cells[2].Value = "Удалить"; Rdi--; }
-                        if ((device.RadioDevices & Convert.ToByte("00001000", 2)) > 0) { dgvRdevice.Rows[Rdi].Cells[0].Value = "Брелок 4"; dgvRdevice.Rows[Rdi].Cells[1].Value = 4; dgvRdevice.Rows[Rdi].Cells[2].Value = "Удалить"; Rdi--; }
-                        if ((device.RadioDevices & Convert.ToByte("00000100", 2)) > 0) { dgvRdevice.Rows[Rdi].Cells[0].Value = "Брелок 3"; dgvRdevice.Rows[Rdi].Cells[1].Value = 3; dgvRdevice.Rows[Rdi].Cells[2].Value = "Удалить"; Rdi--; }
-                        if ((device.RadioDevices & Convert.ToByte("00000010", 2)) > 0) { dgvRdevice.Rows[Rdi].Cells[0].Value = "Брелок 2"; dgvRdevice.Rows[Rdi].Cells[1].Value = 2; dgvRdevice.Rows[Rdi].Cells[2].Value = "Удалить"; Rdi--; }
-                        if ((device.RadioDevices & Convert.ToByte("00000001", 2)) > 0) { dgvRdevice.Rows[Rdi].Cells[0].Value = "Брелок 1"; dgvRdevice.Rows[Rdi].Cells[1].Value = 1; dgvRdevice.Rows[Rdi].Cells[2].Value = "Удалить"; Rdi--; }
+                        if ((device.RadioDevices & 0b01000000) > 0) { dgvRdevice.Rows[Rdi].Cells[0].Value = "Сирена"; dgvRdevice.Rows[Rdi].Cells[1].Value = 7; dgvRdevice.Rows[Rdi].Cells[2].Value = "Удалить"; Rdi--; }
+                        if ((device.RadioDevices & 0b00100000) > 0) { dgvRdevice.Rows[Rdi].Cells[0].Value = "Брелок 6"; dgvRdevice.Rows[Rdi].Cells[1].Value = 6; dgvRdevice.Rows[Rdi].Cells[2].Value = "Удалить"; Rdi--; }
+                        if ((device.RadioDevices & 0b00010000) > 0) { dgvRdevice.Rows[Rdi].Cells[0].Value = "Брелок 5"; dgvRdevice.Rows[Rdi].Cells[1].Value = 5; dgvRdevice.Rows[Rdi].Cells[2].Value = "Удалить"; Rdi--; }
+                        if ((device.RadioDevices & 0b00001000) > 0) { dgvRdevice.Rows[Rdi].Cells[0].Value = "Брелок 4"; dgvRdevice.Rows[Rdi].Cells[1].Value = 4; dgvRdevice.Rows[Rdi].Cells[2].Value = "Удалить"; Rdi--; }
+                        if ((device.RadioDevices & 0b00000100) > 0) { dgvRdevice.Rows[Rdi].Cells[0].Value = "Брелок 3"; dgvRdevice.Rows[Rdi].Cells[1].Value = 3; dgvRdevice.Rows[Rdi].Cells[2].Value = "Удалить"; Rdi--; }
+                        if ((device.RadioDevices & 0b00000010) > 0) { dgvRdevice.Rows[Rdi].Cells[0].Value = "Брелок 2"; dgvRdevice.Rows[Rdi].Cells[1].Value = 2; dgvRdevice.Rows[Rdi].Cells[2].Value = "Удалить"; Rdi--; }
+                        if ((device.RadioDevices & 0b00000001) > 0) { dgvRdevice.Rows[Rdi].Cells[0].Value = "Брелок 1"; dgvRdevice.Rows[Rdi].Cells[1].Value = 1; dgvRdevice.Rows[Rdi].Cells[2].Value = "Удалить"; Rdi--; }
                         this.Invoke(new SetVisible(this.SetVisibleMethod), dgvRdevice, true);
                         break;
                     case TypeCommand.ResetForSetProg:
@@ -839,13 +839,13 @@ namespace NanoCamReader
             {
                 // Bits 0..5 are fobs 1..6 and bit 6 is the siren, the same layout the
                 // GetRadioDevice case uses.
-                s = s + " \nбрелок 1 - " + (((device.RadioDevices & Convert.ToByte("00000001", 2)) > 0) ? "Да" : "Нет");
-                s = s + " \nбрелок 2 - " + (((device.RadioDevices & Convert.ToByte("00000010", 2)) > 0) ? "Да" : "Нет");
-                s = s + " \nбрелок 3 - " + (((device.RadioDevices & Convert.ToByte("00000100", 2)) > 0) ? "Да" : "Нет");
-                s = s + " \nбрелок 4 - " + (((device.RadioDevices & Convert.ToByte("00001000", 2)) > 0) ? "Да" : "Нет");
-                s = s + " \nбрелок 5 - " + (((device.RadioDevices & Convert.ToByte("00010000", 2)) > 0) ? "Да" : "Нет");
-                s = s + " \nбрелок 6 - " + (((device.RadioDevices & Convert.ToByte("00100000", 2)) > 0) ? "Да" : "Нет");
-                s = s + " \nсирена   - " + (((device.RadioDevices & Convert.ToByte("01000000", 2)) > 0) ? "Да" : "Нет");
+                s = s + " \nбрелок 1 - " + (((device.RadioDevices & 0b00000001) > 0) ? "Да" : "Нет");
+                s = s + " \nбрелок 2 - " + (((device.RadioDevices & 0b00000010) > 0) ? "Да" : "Нет");
+                s = s + " \nбрелок 3 - " + (((device.RadioDevices & 0b00000100) > 0) ? "Да" : "Нет");
+                s = s + " \nбрелок 4 - " + (((device.RadioDevices & 0b00001000) > 0) ? "Да" : "Нет");
+                s = s + " \nбрелок 5 - " + (((device.RadioDevices & 0b00010000) > 0) ? "Да" : "Нет");
+                s = s + " \nбрелок 6 - " + (((device.RadioDevices & 0b00100000) > 0) ? "Да" : "Нет");
+                s = s + " \nсирена   - " + (((device.RadioDevices & 0b01000000) > 0) ? "Да" : "Нет");
             }
             if (device.Connection)
             {
@@ -1379,15 +1379,15 @@ namespace NanoCamReader
                         string topic = "Фото по событию " + dGVEvents.CurrentRow.Cells[2].Value.ToString()+ " (" + dGVEvents.CurrentRow.Cells[1].Value.ToString() + ")" +
                             "    (" +
                             (e.PageBounds.Width - printMargins.Left - printMargins.Left).ToString() + " x " +
-                            ((int)(((float)(e.PageBounds.Width - printMargins.Left - printMargins.Left) / (float)640) * (float)480)).ToString()+")";
+                            ((int)(((float)(e.PageBounds.Width - printMargins.Left - printMargins.Left) / 640) * 480)).ToString()+")";
                         System.Drawing.SizeF sizeF1 = e.Graphics.MeasureString(topic, topicFont);
                         e.Graphics.DrawString(topic, topicFont, new SolidBrush(Color.Black), new System.Drawing.PointF(left, top));
                         top += (int)sizeF1.Height + 1;
 
-                        e.Graphics.DrawImage(pictureBox1.Image, (float)left, (float)top, 
+                        e.Graphics.DrawImage(pictureBox1.Image, left, top,
                             (float)(e.PageBounds.Width - printMargins.Left - printMargins.Left),
-                            (float)(((float)(e.PageBounds.Width - printMargins.Left - printMargins.Left) / (float)640) * (float)480));
-                        top += ((int)(((float)(e.PageBounds.Width - printMargins.Left - printMargins.Left) / (float)640) * (float)480)) + 10;
+                            ((float)(e.PageBounds.Width - printMargins.Left - printMargins.Left) / 640) * 480);
+                        top += ((int)(((float)(e.PageBounds.Width - printMargins.Left - printMargins.Left) / 640) * 480)) + 10;
 
                         topic = "Фото исходного размера" + "    (" + pictureBox1.Image.Size.Width.ToString() + " x " + pictureBox1.Image.Size.Height.ToString() + ")";
                         sizeF1 = e.Graphics.MeasureString(topic, topicFont);
@@ -1405,15 +1405,15 @@ namespace NanoCamReader
                         int top = printMargins.Top;
                         string topic = "Настройки изображения" + "   (" +
                             (e.PageBounds.Width - printMargins.Left - printMargins.Left).ToString() + " x " +
-                            ((int)(((float)(e.PageBounds.Width - printMargins.Left - printMargins.Left) / (float)640) * (float)480)).ToString()+")";
+                            ((int)(((float)(e.PageBounds.Width - printMargins.Left - printMargins.Left) / 640) * 480)).ToString()+")";
                         System.Drawing.SizeF sizeF1 = e.Graphics.MeasureString(topic, topicFont);
                         e.Graphics.DrawString(topic, topicFont, new SolidBrush(Color.Black), new System.Drawing.PointF(left, top));
                         top += (int)sizeF1.Height + 1;
 
                         e.Graphics.DrawImage(pictureBox1.Image, left, top,
                             (float)(e.PageBounds.Width - printMargins.Left - printMargins.Left),
-                            (float)(((float)(e.PageBounds.Width - printMargins.Left - printMargins.Left) / (float)640) * (float)480));
-                        top += ((int)(((float)(e.PageBounds.Width - printMargins.Left - printMargins.Left) / (float)640) * (float)480)) + 10;
+                            ((float)(e.PageBounds.Width - printMargins.Left - printMargins.Left) / 640) * 480);
+                        top += ((int)(((float)(e.PageBounds.Width - printMargins.Left - printMargins.Left) / 640) * 480)) + 10;
 
                         topic = "Исходный размер" + "    (" + pictureBox1.Image.Size.Width.ToString() + " x " + pictureBox1.Image.Size.Height.ToString() + ")";
                         sizeF1 = e.Graphics.MeasureString(topic, topicFont);
