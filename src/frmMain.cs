@@ -672,11 +672,11 @@ namespace NanoCamReader
         {
             byte[] command = new byte[9];
             command[0] = 0xC2;
-            if (rb640x480.Checked) command[1] += 8;
-            if (rbColor.Checked) command[1] += 4;
-            if (rbQ2.Checked) command[1] += 1;
-            if (rbQ3.Checked) command[1] += 2;
-            if (rbQ4.Checked) command[1] += 3;
+            if (rb640x480.Checked) command[1] += (byte)FotoExpress.TFrameSize.S640x480;
+            if (rbColor.Checked) command[1] += (byte)FotoExpress.TColorCam.Color;
+            if (rbQ2.Checked) command[1] += (byte)FotoExpress.TQulityCam.Better;
+            if (rbQ3.Checked) command[1] += (byte)FotoExpress.TQulityCam.Good;
+            if (rbQ4.Checked) command[1] += (byte)FotoExpress.TQulityCam.Fine;
             TimeLabel tl = TimeLabel.None;
             foreach (Control c in gbLabelTime.Controls)
             {
@@ -692,16 +692,16 @@ namespace NanoCamReader
             switch (tl)
             {
                 case TimeLabel.LeftTop:
-                    command[1] += 0X20;
+                    command[1] += (byte)FotoExpress.TLabelTime.CornerLT;
                     break;
                 case TimeLabel.RightTop:
-                    command[1] += 0X60;
+                    command[1] += (byte)FotoExpress.TLabelTime.CornerRT;
                     break;
                 case TimeLabel.LeftBottom:
-                    command[1] += 0XA0;
+                    command[1] += (byte)FotoExpress.TLabelTime.CornerLB;
                     break;
                 case TimeLabel.RightBottom:
-                    command[1] += 0XE0;
+                    command[1] += (byte)FotoExpress.TLabelTime.CornerRB;
                     break;
             }
             // Bytes 2 to 4 take the slider positions as they are. Every slider tops out at 250, so
@@ -713,10 +713,10 @@ namespace NanoCamReader
             // adds the 1 back when reading, so both sides must change together.
             command[5] = System.Convert.ToByte(trackBar4.Value - 1);
             // The four checkboxes occupy bits 4-7, above the photo count.
-            if (cbEconomyBat.Checked) command[5] += 0x10;
-            if (cbSoundOff.Checked) command[5] += 0x20;
-            if (cbRecordCikle.Checked) command[5] += 0x40;
-            if (cbMode.Checked) command[5] += 0x80;
+            if (cbEconomyBat.Checked) command[5] += (byte)FotoExpress.TSavingBattery.Yes;
+            if (cbSoundOff.Checked) command[5] += (byte)FotoExpress.TAlarmSoundOff.Yes;
+            if (cbRecordCikle.Checked) command[5] += (byte)FotoExpress.TRecordingCycle.Yes;
+            if (cbMode.Checked) command[5] += (byte)FotoExpress.TMode.VerificationDetectionZone;
             command[6] = System.Convert.ToByte(trackBar5.Value);
             // Test period: the unit index goes in the two top bits (0 minutes, 1 hours, 2 days, 3
             // off) and the count 0..63 in the low six. Hours with 12 gives (1 << 6) + 12 = 76. Off
@@ -730,11 +730,11 @@ namespace NanoCamReader
             // Must encode exactly like the low nibble of command[1] in btnSetSettings_Click, so a
             // test photo matches what the saved settings produce.
             byte Quality = 0;
-            if (rb640x480.Checked) Quality += 8;
-            if (rbColor.Checked) Quality += 4;
-            if (rbQ2.Checked) Quality += 1;
-            if (rbQ3.Checked) Quality += 2;
-            if (rbQ4.Checked) Quality += 3;
+            if (rb640x480.Checked) Quality += (byte)FotoExpress.TFrameSize.S640x480;
+            if (rbColor.Checked) Quality += (byte)FotoExpress.TColorCam.Color;
+            if (rbQ2.Checked) Quality += (byte)FotoExpress.TQulityCam.Better;
+            if (rbQ3.Checked) Quality += (byte)FotoExpress.TQulityCam.Good;
+            if (rbQ4.Checked) Quality += (byte)FotoExpress.TQulityCam.Fine;
             TimeLabel tl = TimeLabel.None;
             foreach (Control c in gbLabelTime.Controls)
             {
