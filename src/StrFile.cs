@@ -55,7 +55,7 @@ namespace NanoCamReader
         public List<CommandDevice> GetCommandsDevice()
         {
             
-            List<CommandDevice> arrCommandsDevice = new List<CommandDevice>(); ;
+            List<CommandDevice> arrCommandsDevice = new List<CommandDevice>();
 
             // No commands are built for an empty file or an empty name, and the caller gets an
             // empty list.

@@ -1527,7 +1527,7 @@ namespace NanoCamReader
             this.Name = "frmMain";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Сигнализатор Photo Express Solo - Конфигуратор";
-            this.Load += new System.EventHandler(this.Form1_Load);
+            this.Load += new System.EventHandler(this.frmMain_Load);
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.mntb5)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.pltb5)).EndInit();

@@ -24,7 +24,7 @@ namespace NanoCamReader
             Height = (int)(Screen.PrimaryScreen.WorkingArea.Height * 0.8);
         }
 
-        private void Form1_Load(object sender, EventArgs e)
+        private void frmMain_Load(object sender, EventArgs e)
         {
             _curentSelectionRows = new List<DataGridViewRow>();
             _listEvents = new List<EventDevice>();
